@@ -88,8 +88,8 @@ namespace program
 
             comBox.Items.Clear();
 
-            // The probe covers COM2 through COM11, because the name uses i + 1.
-            for (int i = 1; i < 11; i++)
+            // The probe covers COM1 through COM11.
+            for (int i = 0; i < 11; i++)
             {
                 Port.PortName = "COM" + (i + 1);
 
@@ -378,10 +378,12 @@ namespace program
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Releases the serial port on exit so other programs can open it.
+            // Releases the serial port on exit so other programs can open it, and closes the log
+            // so that the session's buffered lines reach the file.
             if (Port.IsOpen)
             {
                 Port.Close();
+                log.Close();
             }
         }
 

@@ -10,12 +10,12 @@ namespace tests
     public class PortTests
     {
         [Fact]
-        public void ScanListsTheCounterPort()
+        public void ScanListsEachCounterFromCom1()
         {
-            using (Bench bench = new Bench("COM3"))
+            using (Bench bench = new Bench("COM1", "COM3"))
             {
                 bench.Raise("comBox", "OnDropDown");
-                Assert.Equal(new object[] { "COM3" }, bench.Get<ComboBox>("comBox").Items.Cast<object>());
+                Assert.Equal(new object[] { "COM1", "COM3" }, bench.Get<ComboBox>("comBox").Items.Cast<object>());
             }
         }
 
@@ -101,6 +101,18 @@ namespace tests
                 Assert.Equal("", bench.Get<TextBox>("SendBox").Text);
                 Assert.True(bench.Pump(() => bench.Messages.Length > 0));
                 Assert.Equal(new[] { "Channel 1 report" }, bench.Messages);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowReleasesThePortAndKeepsTheLog()
+        {
+            using (Bench bench = new Bench("COM3"))
+            {
+                bench.Connect();
+                bench.Form.Close();
+                Assert.False(bench.Port.IsOpen);
+                Assert.Contains("CITAC v1.1 log ", bench.Log);
             }
         }
     }

@@ -7,13 +7,17 @@ namespace program
     public partial class Form1 : Form
     {
         /// <summary>
-        /// Last raw read from the port, filled on the serial thread and consumed by Display.
+        /// Last four bytes read from the port, filled on the serial thread and consumed by Display.
         /// </summary>
         byte[] buffer = new byte[4];
         /// <summary>
-        /// Sliding window over the last two reads, used to find frame boundaries.
+        /// How many bytes of buffer the reads have filled so far.
         /// </summary>
-        byte[] shift = new byte[8];
+        int filled = 0;
+        /// <summary>
+        /// Sliding window over the last nine bytes, used to find frame boundaries.
+        /// </summary>
+        byte[] shift = new byte[9];
         /// <summary>
         /// Per-channel tick counters. They rise while a channel's timer runs and are cleared when
         /// that channel's reading arrives.
@@ -34,9 +38,19 @@ namespace program
                 // the port is enabled or disabled with it.
                 if (connectButton.Text == "Connect")
                 {
-                    connectButton.Text = "Disconnect";
                     Port.PortName = (string)comBox.SelectedItem;
-                    Port.Open();
+
+                    // A port that is busy or gone since the scan throws here, and the window stays
+                    // disconnected.
+                    try
+                    {
+                        Port.Open();
+                    }
+                    catch
+                    {
+                        return;
+                    }
+                    connectButton.Text = "Disconnect";
                     sendButton.Enabled = true;
                     chan1en.Enabled = true;
                     chan2en.Enabled = true;
@@ -79,11 +93,11 @@ namespace program
 
         private void comBox_DropDown(object sender, EventArgs e)
         {
-            // The same Port object is reused for probing, so an open connection is closed before
-            // the scan.
+            // The same Port object is reused for probing, so an open connection is ended before
+            // the scan, as Disconnect ends it.
             if (Port.IsOpen)
             {
-                Port.Close();
+                connectButton_Click(sender, e);
             }
 
             comBox.Items.Clear();
@@ -115,13 +129,21 @@ namespace program
         private void Port_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
         {
 
-            // Read may return fewer than 4 bytes. Any slot it does not fill keeps its bytes from
-            // the previous read.
-            Port.Read(buffer, 0, 4);
-            // DataReceived is raised on a worker thread. Invoke runs Display on the UI thread so
-            // the labels, the list and the log are touched only there, and it blocks until Display
-            // returns.
-            this.Invoke(new EventHandler(Display));
+            // Read may return fewer than 4 bytes, so each read goes on where the last one stopped
+            // and Display runs once all four are filled. The loop takes every byte that waits, as
+            // the event is not raised again for bytes left behind.
+            while (Port.BytesToRead > 0)
+            {
+                filled += Port.Read(buffer, filled, 4 - filled);
+                if (filled == 4)
+                {
+                    filled = 0;
+                    // DataReceived is raised on a worker thread. Invoke runs Display on the UI
+                    // thread so the labels, the list and the log are touched only there, and it
+                    // blocks until Display returns.
+                    this.Invoke(new EventHandler(Display));
+                }
+            }
 
         }
 
@@ -131,20 +153,21 @@ namespace program
             double k;
             int i, j = 0;
 
-            // shift holds the previous four bytes followed by the latest four, so a frame that
+            // shift holds the previous five bytes followed by the latest four, so a frame that
             // straddles two reads can still be found.
             shift[0] = shift[4];
             shift[1] = shift[5];
             shift[2] = shift[6];
             shift[3] = shift[7];
-            shift[4] = buffer[0];
-            shift[5] = buffer[1];
-            shift[6] = buffer[2];
-            shift[7] = buffer[3];
+            shift[4] = shift[8];
+            shift[5] = buffer[0];
+            shift[6] = buffer[1];
+            shift[7] = buffer[2];
+            shift[8] = buffer[3];
 
-            // Only the start offsets 0, 1 and 2 are tested. Each test needs bytes i through i+5 of
-            // the eight.
-            for (i = 0; i < 3; i++)
+            // The start offsets 0 to 3 cover each position of a frame in the reads. Each test needs
+            // bytes i through i+5 of the nine.
+            for (i = 0; i < 4; i++)
             {
                 // A frame is accepted only when a header byte 192..196 is followed by a byte of at
                 // most 15, and the same pattern appears four bytes later, so each frame is shown

@@ -56,15 +56,15 @@ namespace stubs
         }
 
         /// <summary>
-        /// Raises port's DataReceived through Mono's internal SerialPort.OnDataReceived, once for
-        /// each read, while bytes wait in it.
+        /// Raises port's DataReceived through Mono's internal SerialPort.OnDataReceived, once, when
+        /// bytes wait in it.
         /// </summary>
         public static void RaiseDataReceived(SerialPort port)
         {
             MethodInfo raise = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { typeof(SerialDataReceivedEventArgs) }, null);
             object chars = Activator.CreateInstance(typeof(SerialDataReceivedEventArgs), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { SerialData.Chars }, null);
 
-            while (port.IsOpen && port.BytesToRead > 0)
+            if (port.IsOpen && port.BytesToRead > 0)
             {
                 raise.Invoke(port, new object[] { chars });
             }

@@ -10,7 +10,7 @@ namespace tests
     public class DisplayTests
     {
         [Fact]
-        public void FramesAreFoundAtOffsetsOneAndTwo()
+        public void FramesAreFoundAtOffsetsOneToThree()
         {
             using (Bench bench = new Bench("COM3"))
             {
@@ -18,6 +18,8 @@ namespace tests
                 bench.Feed(0, 192, 1, 134, 160, 192, 1, 134, 0, 0, 193, 0, 78, 32, 192, 0);
                 Assert.Equal("Channel1: 1000Hz", bench.Get<Label>("chan1").Text);
                 Assert.Equal("Channel2: 5000Hz", bench.Get<Label>("chan2").Text);
+                bench.Feed(0, 0, 0, 194, 0, 78, 32, 195, 0, 0, 0, 0);
+                Assert.Equal("Channel3: 5000Hz", bench.Get<Label>("chan3").Text);
             }
         }
 
@@ -36,6 +38,20 @@ namespace tests
                 bench.Feed(193, 0, 78, 32);
                 Assert.Equal("Channel1: 1000Hz", bench.Get<Label>("chan1").Text);
                 Assert.Equal("Channel2:", bench.Get<Label>("chan2").Text);
+            }
+        }
+
+        [Fact]
+        public void ReadsOfOtherThanFourBytesJoinIntoFrames()
+        {
+            using (Bench bench = new Bench("COM3"))
+            {
+                bench.Connect();
+                bench.Feed(192, 1, 134);
+                bench.Feed(160, 193, 0, 78, 32, 196, 0, 0, 65);
+                Assert.Equal("Channel1: 1000Hz", bench.Get<Label>("chan1").Text);
+                Assert.Equal("Channel2: 5000Hz", bench.Get<Label>("chan2").Text);
+                Assert.Empty(bench.Messages);
             }
         }
 

@@ -39,6 +39,35 @@ namespace tests
         }
 
         [Fact]
+        public void ScanWhileConnectedEndsTheSessionFirst()
+        {
+            using (Bench bench = new Bench("COM3"))
+            {
+                bench.Connect();
+                bench.Raise("comBox", "OnDropDown");
+                Assert.False(bench.Port.IsOpen);
+                Assert.Equal("Connect", bench.Get<Button>("connectButton").Text);
+                Assert.False(bench.Get<Button>("sendButton").Enabled);
+                Assert.Contains("CITAC v1.1 log ", bench.Log);
+            }
+        }
+
+        [Fact]
+        public void ConnectToAPortGoneSinceTheScanStaysDisconnected()
+        {
+            using (Bench bench = new Bench("COM3"))
+            {
+                bench.Raise("comBox", "OnDropDown");
+                bench.Get<ComboBox>("comBox").SelectedIndex = 0;
+                bench.Counters[0].Dispose();
+                bench.Counters.Clear();
+                bench.Click("connectButton");
+                Assert.Equal("Connect", bench.Get<Button>("connectButton").Text);
+                Assert.False(bench.Get<Button>("sendButton").Enabled);
+            }
+        }
+
+        [Fact]
         public void ConnectWithNoPortChosenChangesNothing()
         {
             using (Bench bench = new Bench())

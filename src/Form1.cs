@@ -149,9 +149,8 @@ namespace program
 
         private void Display(object sender, EventArgs e)
         {
-            byte[] data = new byte[4];
             double k;
-            int i, j = 0;
+            int i;
 
             // shift holds the previous five bytes followed by the latest four, so a frame that
             // straddles two reads can still be found.

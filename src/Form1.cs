@@ -32,7 +32,7 @@ namespace program
 
         private void connectButton_Click(object sender, EventArgs e)
         {
-            if ((string)comBox.SelectedItem != null)
+            if (comBox.SelectedItem != null)
             {
                 // The button caption holds the connection state, and every control that talks to
                 // the port is enabled or disabled with it.
